@@ -12,7 +12,8 @@ public class ScaleRelativeToCameraTests
         var go = new GameObject();
         go.AddComponent<SpriteRenderer>().sprite = new Sprite { bounds = new(new(4, 2, 0)) };
         var border = go.AddComponent<ScaleRelativeToCamera>();
-        (border.cam, border.disable_delay) = (cam, 0.5f);
+        border.cam = cam;
+        border.disable_delay = 0.5f;
         Frames(1);
         return border;
     }

@@ -1,4 +1,4 @@
-// Does the engine's part: builds a scene and runs its frames, 60 a second.
+// Does the engine's part: builds a scene and runs frames.
 using UnityEngine;
 
 new GameObject { tag = "MainCamera" }.AddComponent<Camera>();

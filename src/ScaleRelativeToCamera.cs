@@ -32,10 +32,10 @@ public class ScaleRelativeToCamera : MonoBehaviour
         FrameB = sr.color.b;
         if (enable)
         {
-            sr.color = new Color(FrameR, FrameG, FrameB, 1);
+            sr.color = FrameColor = new Color(FrameR, FrameG, FrameB, 1);
             sr.GetComponent<Renderer>().enabled = true;
         }
-        start_value = FrameColor.a;
+        start_value = 1;
         // target_value is never assigned, so the fade runs toward 0; e.g. start alpha 1 over 2
         // seconds gives -0.5 per second.
         change_per_second = (target_value - start_value) / disable_delay;
@@ -43,7 +43,7 @@ public class ScaleRelativeToCamera : MonoBehaviour
     public void EnableBorder()
     {
         enable = true;
-        // Resetting alpha lets a later fade start again from the original value.
+        // Resetting alpha lets a later fade start again from full alpha.
         FrameColor.a = start_value;
         sr.color = new Color(FrameR, FrameG, FrameB, 1);
         sr.GetComponent<Renderer>().enabled = true;

@@ -8,7 +8,7 @@ public record struct Vector3(float x, float y, float z);
 public record struct Color(float r, float g, float b, float a);
 public record struct Bounds(Vector3 size);
 public class Sprite { public Bounds bounds; }
-public class Transform { public Vector3 localScale = new(1, 1, 1); }
+public class Transform { public Vector3 localScale; }
 
 public class GameObject
 {

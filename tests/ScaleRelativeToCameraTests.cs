@@ -10,7 +10,9 @@ public class ScaleRelativeToCameraTests
     static ScaleRelativeToCamera Border(Camera cam)
     {
         var go = new GameObject();
-        go.AddComponent<SpriteRenderer>().sprite = new Sprite { bounds = new(new(4, 2, 0)) };
+        var sr = go.AddComponent<SpriteRenderer>();
+        sr.sprite = new Sprite { bounds = new(new(4, 2, 0)) };
+        sr.color.a = 0;
         var border = go.AddComponent<ScaleRelativeToCamera>();
         border.cam = cam;
         border.disable_delay = 0.5f;

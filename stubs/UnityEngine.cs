@@ -52,7 +52,7 @@ public static class Time
     {
         deltaTime = seconds;
         var behaviours = GameObject.scene.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
-        foreach (var b in behaviours.Where(n => !n.started)) { b.started = true; Call(b, "Start"); }
+        foreach (var b in behaviours) if (!b.started) { b.started = true; Call(b, "Start"); }
         behaviours.ForEach(b => b.coroutines.RemoveAll(routine => !routine.MoveNext()));
         behaviours.ForEach(b => Call(b, "LateUpdate"));
     }
